@@ -37,8 +37,8 @@ namespace PELDEBEX.ServerCluster.Login
             }
             else
             {
-                temporaryUserName = username.Substring(username.IndexOf("@") + 1, username.Length - username.IndexOf("@") - 1);
-                domain = username.Substring(0, username.IndexOf("@"));
+                domain = username.Substring(username.IndexOf("@") + 1, username.Length - username.IndexOf("@") - 1);
+                temporaryUserName = username.Substring(0, username.IndexOf("@"));
             }
         }
     }
