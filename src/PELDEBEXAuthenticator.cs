@@ -23,7 +23,7 @@ namespace PELDEBEX.ServerCluster.Login
                 splitUsername(username, out domain, out temporaryUserName);
 
                 ADAuthenticator adAuthenticator = new ADAuthenticator(domain);
-                retVal = adAuthenticator.authenticate(temporaryUserName, password, out message); ;
+                retVal = adAuthenticator.authenticate(temporaryUserName, password, out message);
             }
 
             return retVal;
