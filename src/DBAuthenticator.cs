@@ -24,7 +24,7 @@ namespace PELDEBEX.ServerCluster.Login
                     return false;
                 }
 
-                String fromDb = (EntityDao<User>.Read(dba, us.Id)).Password;
+                String fromDb = EntityDao<User>.Read(dba, us.Id).Password;
 				if (fromDb == null) throw new AuthenticationException("dba.password == null");
 				
 				String toCompare = Encryption.EncryptRegistry(password);
